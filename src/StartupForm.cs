@@ -45,11 +45,16 @@ namespace Telbetor.Applications.PAT10Update
 
         public string ResourceGetString(string objectName)
         {
+            return ResourceGetString(objectName, m_Language);
+        }
+
+        public static string ResourceGetString(string objectName, string language)
+        {
             // The lookup key is the name plus the language suffix, e.g. "mCaution_" + "pl" gives
             // "mCaution_pl". A missing key yields an empty string, and "MeterName" is replaced by
             // the configured meter type.
             var rm = new ResourceManager("Telbetor.Applications.PAT10Update.Properties.Resources", typeof (StartupForm).Assembly);
-            string result = rm.GetString(objectName + m_Language);
+            string result = rm.GetString(objectName + language);
 
             if (result != null)
             {
