@@ -154,7 +154,8 @@ namespace Telbetor.Applications.PAT10Update
             foreach (PictureBox pictureBoxFlag in withoutPicCtrl)
             {
                 // Both images are rebuilt from InitialImage, so repeated clicks never grey an
-                // already greyed flag.
+                // already greyed flag. The image replaced is released unless it is InitialImage.
+                Image oldImage = pictureBoxFlag.Image;
                 if (picBox == pictureBoxFlag)
                 {
                     pictureBoxFlag.Image = pictureBoxFlag.InitialImage;
@@ -168,8 +169,14 @@ namespace Telbetor.Applications.PAT10Update
                     graph.Dispose();
                     pictureBoxFlag.Image = bitmap;
                 }
+
+                if (oldImage != pictureBoxFlag.InitialImage)
+                {
+                    oldImage.Dispose();
+                }
             }
 
+            imageAttributes.Dispose();
             FormTextRefresh();
         }
 
