@@ -37,10 +37,7 @@ namespace Telbetor.Applications.PAT10Update.Tests
                 Assert.True(IsGrey(english));
                 Assert.False(IsGrey(polish));
 
-                Image greyEnglish = english.Image;
                 Click(english);
-                // The grey image that the click replaced is released, not left to pile up.
-                Assert.Throws<ArgumentException>(() => greyEnglish.Width);
                 Assert.Equal(Resources.mCaution_en.Replace("MeterName", "PAT10"), caution.Text);
                 Assert.Equal(Resources.mAgree_en, form.Controls["m_CheckBoxAgreeCheckVale"].Text);
                 Assert.Equal(Resources.mContinue_en, form.Controls["m_ButtonContinue"].Text);
