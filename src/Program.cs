@@ -18,8 +18,7 @@ namespace Telbetor.Applications.PAT10Update
 
             // The startup window is the main form; closing it ends the message loop and the
             // program.
-            StartupForm reset = new StartupForm();
-            Application.Run(reset);            
+            Application.Run(new StartupForm());
         }
     }
 }
