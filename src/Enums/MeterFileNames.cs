@@ -1,9 +1,3 @@
-#region
-
-using Telbetor.Applications.PAT10Update.Properties;
-
-#endregion
-
 namespace Telbetor.Applications.PAT10Update.Enums
 {
     public static class MeterFileNames
@@ -19,17 +13,17 @@ namespace Telbetor.Applications.PAT10Update.Enums
             switch (meterType)
             {
                 case MeterType.pat1:
-                    return string.Format("firmwarePat1.hex");
+                    return "firmwarePat1.hex";
                 case MeterType.pat2:
-                    return string.Format("firmwarePat2.hex");
+                    return "firmwarePat2.hex";
                 case MeterType.pat2e:
-                    return string.Format("firmwarePat2e.hex");
+                    return "firmwarePat2e.hex";
                 case MeterType.pat10:
-                    return string.Format("firmwarePat10.hex");
+                    return "firmwarePat10.hex";
                 case MeterType.easipat2:
-                    return string.Format("firmwareEasiPat2.hex");
+                    return "firmwareEasiPat2.hex";
                 case MeterType.easipat10:
-                    return string.Format("firmwareEasiPat10.hex");
+                    return "firmwareEasiPat10.hex";
                 default:
                     return string.Empty;
             }
