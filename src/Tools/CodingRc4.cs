@@ -26,7 +26,7 @@ namespace Telbetor.Applications.PAT10Update.Tools
             {
                 // Key bytes repeat cyclically, so a 5-byte key is used as key[0..4], key[0..4] and
                 // so on; an empty key throws on the modulo.
-                j = (int)((j + key[i % key.Length] + m_ArrayS[i]) & 255);
+                j = (j + key[i % key.Length] + m_ArrayS[i]) & 255;
                 Swap(i, j);
             }
 
@@ -40,11 +40,11 @@ namespace Telbetor.Applications.PAT10Update.Tools
         /// </summary>
         public int Output()
         {
-            m_Index1 = (int)(((m_Index1 + 1) & 255));
-            m_Index2 = (int)(((m_Index2 + m_ArrayS[m_Index1]) & 255));
+            m_Index1 = (m_Index1 + 1) & 255;
+            m_Index2 = (m_Index2 + m_ArrayS[m_Index1]) & 255;
             Swap(m_Index1, m_Index2);
 
-            return (int)m_ArrayS[(int)(((m_ArrayS[m_Index1] + m_ArrayS[m_Index2]) & 255))];
+            return m_ArrayS[(m_ArrayS[m_Index1] + m_ArrayS[m_Index2]) & 255];
         }
 
         void Swap(int x, int y)
