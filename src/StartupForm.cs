@@ -18,7 +18,7 @@ namespace Telbetor.Applications.PAT10Update
         #region Fields
 
         private System.ComponentModel.IContainer components;
-        private CheckBox m_CheckBoxAgreeCheckVale;
+        private CheckBox m_CheckBoxAgree;
         private Button m_ButtonContinue;
         private TextBox m_TextBoxCaution;
         private PictureBox m_PictureBoxFlagPolish;
@@ -80,7 +80,7 @@ namespace Telbetor.Applications.PAT10Update
         private void FormTextRefresh()
         {
             m_TextBoxCaution.Text = ResourceGetString("mCaution_");
-            m_CheckBoxAgreeCheckVale.Text = ResourceGetString("mAgree_");
+            m_CheckBoxAgree.Text = ResourceGetString("mAgree_");
             m_ButtonContinue.Text = ResourceGetString("mContinue_");
         }
 
@@ -88,7 +88,7 @@ namespace Telbetor.Applications.PAT10Update
         {
             // Continue stays enabled only while the agreement box is ticked. The designer starts
             // it disabled.
-            m_ButtonContinue.Enabled = m_CheckBoxAgreeCheckVale.Checked;
+            m_ButtonContinue.Enabled = m_CheckBoxAgree.Checked;
         }
 
         private void StartupForm_Load(object sender, EventArgs e)
@@ -150,8 +150,8 @@ namespace Telbetor.Applications.PAT10Update
             var colorMatrix = new ColorMatrix(colorMatrixElements);
             var imageAttributes = new ImageAttributes();
             imageAttributes.SetColorMatrix(colorMatrix);
-            var withoutPicCtrl = new PictureBox[] { m_PictureBoxFlagPolish, m_PictureBoxFlagEnglish };
-            foreach (PictureBox pictureBoxFlag in withoutPicCtrl)
+            var flagPictureBoxes = new PictureBox[] { m_PictureBoxFlagPolish, m_PictureBoxFlagEnglish };
+            foreach (PictureBox pictureBoxFlag in flagPictureBoxes)
             {
                 // Both images are rebuilt from InitialImage, so repeated clicks never grey an
                 // already greyed flag. The image replaced is released unless it is InitialImage.
@@ -196,7 +196,7 @@ namespace Telbetor.Applications.PAT10Update
         private void InitializeComponent()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof (StartupForm));
-            this.m_CheckBoxAgreeCheckVale = new CheckBox();
+            this.m_CheckBoxAgree = new CheckBox();
             this.m_ButtonContinue = new Button();
             this.m_TextBoxCaution = new TextBox();
             this.m_PictureBoxFlagEnglish = new PictureBox();
@@ -205,16 +205,16 @@ namespace Telbetor.Applications.PAT10Update
             ((System.ComponentModel.ISupportInitialize) (this.m_PictureBoxFlagPolish)).BeginInit();
             this.SuspendLayout();
             // 
-            // m_CheckBoxAgreeCheckVale
+            // m_CheckBoxAgree
             // 
-            this.m_CheckBoxAgreeCheckVale.AutoSize = true;
-            this.m_CheckBoxAgreeCheckVale.Location = new Point(71, 389);
-            this.m_CheckBoxAgreeCheckVale.Name = "m_CheckBoxAgreeCheckVale";
-            this.m_CheckBoxAgreeCheckVale.Size = new Size(54, 17);
-            this.m_CheckBoxAgreeCheckVale.TabIndex = 0;
-            this.m_CheckBoxAgreeCheckVale.Text = "Agree";
-            this.m_CheckBoxAgreeCheckVale.UseVisualStyleBackColor = true;
-            this.m_CheckBoxAgreeCheckVale.CheckedChanged += new EventHandler(this.CheckBoxAgree_CheckedChanged);
+            this.m_CheckBoxAgree.AutoSize = true;
+            this.m_CheckBoxAgree.Location = new Point(71, 389);
+            this.m_CheckBoxAgree.Name = "m_CheckBoxAgree";
+            this.m_CheckBoxAgree.Size = new Size(54, 17);
+            this.m_CheckBoxAgree.TabIndex = 0;
+            this.m_CheckBoxAgree.Text = "Agree";
+            this.m_CheckBoxAgree.UseVisualStyleBackColor = true;
+            this.m_CheckBoxAgree.CheckedChanged += new EventHandler(this.CheckBoxAgree_CheckedChanged);
             // 
             // m_ButtonContinue
             // 
@@ -265,7 +265,7 @@ namespace Telbetor.Applications.PAT10Update
             this.ClientSize = new Size(474, 432);
             this.Controls.Add(this.m_TextBoxCaution);
             this.Controls.Add(this.m_ButtonContinue);
-            this.Controls.Add(this.m_CheckBoxAgreeCheckVale);
+            this.Controls.Add(this.m_CheckBoxAgree);
             this.Controls.Add(this.m_PictureBoxFlagPolish);
             this.Controls.Add(this.m_PictureBoxFlagEnglish);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;

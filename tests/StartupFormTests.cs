@@ -39,7 +39,7 @@ namespace Telbetor.Applications.PAT10Update.Tests
 
                 Click(english);
                 Assert.Equal(Resources.mCaution_en.Replace("MeterName", "PAT10"), caution.Text);
-                Assert.Equal(Resources.mAgree_en, form.Controls["m_CheckBoxAgreeCheckVale"].Text);
+                Assert.Equal(Resources.mAgree_en, form.Controls["m_CheckBoxAgree"].Text);
                 Assert.Equal(Resources.mContinue_en, form.Controls["m_ButtonContinue"].Text);
                 Assert.True(IsGrey(polish));
                 Assert.False(IsGrey(english));
@@ -55,7 +55,7 @@ namespace Telbetor.Applications.PAT10Update.Tests
         {
             using (var form = new StartupForm())
             {
-                var agree = (CheckBox) form.Controls["m_CheckBoxAgreeCheckVale"];
+                var agree = (CheckBox) form.Controls["m_CheckBoxAgree"];
                 Control continueButton = form.Controls["m_ButtonContinue"];
                 Assert.False(continueButton.Enabled);
                 agree.Checked = true;
