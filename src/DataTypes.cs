@@ -32,7 +32,7 @@ namespace Telbetor.Applications.PAT10Update
         public enum UartConst : byte
         {
             ReplyOK          = 0x06,
-            ReplyEareaseOK   = 0x11,
+            ReplyEraseOK     = 0x11,
             ReplyWrong       = 0x20,
             ReplyWrongCRC    = 0x21,
             LF               = 10,
@@ -55,7 +55,7 @@ namespace Telbetor.Applications.PAT10Update
             /// <summary>
             /// 64 data bytes plus 3 CRC bytes plus a 3-byte command, 70 in all.
             /// </summary>
-            l = 64 + 3 + 3, // erase + CRC + Cmd size
+            l = 64 + 3 + 3, // data + CRC + Cmd size
             V = 3,
             Z = 5,
             b = 3 + 16

@@ -406,7 +406,7 @@ namespace Telbetor.Applications.PAT10Update
             var rc4 = new CodingRc4(key);
 
             Report("mErasing_");
-            if (Command(port, NewFrame('e', CommandTXLength.e), CommandRXLength.e, EraseTimeout) != (byte) UartConst.ReplyEareaseOK)
+            if (Command(port, NewFrame('e', CommandTXLength.e), CommandRXLength.e, EraseTimeout) != (byte) UartConst.ReplyEraseOK)
             {
                 return "mFlashFail_";
             }
